@@ -51,10 +51,13 @@ namespace pop_up_killer.Tests
             return _FrmAddItem.Controls[name];
         }
 
-        private static void Pump(int milliseconds)
+        /// <summary>
+        /// runs the messages and timers for some time, or until done says so
+        /// </summary>
+        private static void Pump(int milliseconds, Func<bool> done = null)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
+            while (DateTime.Now < end && (done == null || !done()))
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
@@ -67,12 +70,7 @@ namespace pop_up_killer.Tests
         private void ScanAt(Point point)
         {
             Cursor.Position = point;
-            DateTime end = DateTime.Now.AddSeconds(5);
-            while (DateTime.Now < end && Find("TxtPosXValue").Text != point.X.ToString())
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            Pump(5000, () => Find("TxtPosXValue").Text == point.X.ToString());
             Pump(100);
         }
 
