@@ -84,6 +84,7 @@ namespace pop_up_killer.Tests
             dismisser.Interval = 50;
             dismisser.Tick += delegate
             {
+                // Mono's message box is a form that keeps its text in msgbox_text
                 foreach (Form form in Application.OpenForms)
                 {
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -174,12 +175,14 @@ namespace pop_up_killer.Tests
             Assert.IsFalse(_FrmAddItem.Visible);
 
             _FrmAddItem.Show();
+            // a user's close, as the close box sends it
             _FrmAddItem.Close();
             Pump(100);
             Assert.IsFalse(_FrmAddItem.Visible);
             Assert.IsFalse(_FrmAddItem.IsDisposed);
 
             _FrmAddItem.Show();
+            // the close that the start makes when the form has hidden
             Application.Exit();
             Pump(100);
             Assert.IsTrue(_FrmAddItem.IsDisposed);
