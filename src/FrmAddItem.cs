@@ -98,9 +98,10 @@ namespace pop_up_killer
                 return false;
             }
              
-            // Field order is title, class, X, Y, click flag, with no quoting.
-            string currentWindowInfo = TxtWinTitleValue.Text + "," 
-                + TxtClassNameValue.Text + ","
+            // Field order is title, class, X, Y, click flag; a title or class with a comma, quote or line
+            // break is quoted.
+            string currentWindowInfo = ToCsvField(TxtWinTitleValue.Text) + "," 
+                + ToCsvField(TxtClassNameValue.Text) + ","
                 + TxtPosXValue.Text + "," 
                 + TxtPosYValue.Text + ","
                 + (ChkSimulateMouseClick.Checked ? "True" : "False");
@@ -108,6 +109,18 @@ namespace pop_up_killer
             File.AppendAllText("ads.csv", currentWindowInfo + Environment.NewLine);
 
             return true;
+        }
+
+        /// <summary>
+        /// quotes a field that holds a comma, quote or line break, doubling its quotes, so the row keeps its five fields
+        /// </summary>
+        private static string ToCsvField(string field)
+        {
+            if (field.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0)
+            {
+                return field;
+            }
+            return '"' + field.Replace("\"", "\"\"") + '"';
         }
 
         private void FrmAddItem_Activated(object sender, EventArgs e)

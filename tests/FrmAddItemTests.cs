@@ -150,6 +150,13 @@ namespace pop_up_killer.Tests
             Assert.AreEqual(1, log.Length);
             StringAssert.EndsWith("\"" + row + "\" is added into ads.csv", log[0]);
             Assert.AreEqual("String \"" + row + "\" added", message);
+
+            // a title with a comma and quotes is quoted, so the row keeps its five fields
+            _AdWindow.Text = "Big, \"Ad\"";
+            ScanAt(new Point(610, 380));
+            PressAndDismiss("BtnAdd");
+            Assert.AreEqual("\"Big, \"\"Ad\"\"\"," + Find("TxtClassNameValue").Text + ",610,380,True",
+                File.ReadAllLines("ads.csv")[1]);
         }
 
         [Test]
