@@ -84,6 +84,8 @@ namespace pop_up_killer
                 TxtWinTitleValue.Text == "Position Y:" ||
                 TxtWinTitleValue.Text == "Position X:" ||
                 TxtWinTitleValue.Text == "Class Name:" ||
+                TxtWinTitleValue.Text == "Simulate Mouse Click" ||
+                TxtWinTitleValue.Text.StartsWith("Move mouse to the ad window") ||
                 TxtWinTitleValue.Text.StartsWith("Add Item") ||
                 TxtWinTitleValue.Text.StartsWith("Press S to Start scanning window info") ||                
                 TxtWinTitleValue.Text == "Add" ||
