@@ -159,8 +159,9 @@ namespace pop_up_killer
 
         private void FrmAddItem_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyPreview lets S and E reach the form even when a text box has focus.
-            if (e.KeyCode == Keys.S)
+            // KeyPreview lets E reach the form even when a text box has focus; there S is typed, so
+            // the scan does not overwrite the values being corrected.
+            if (e.KeyCode == Keys.S && !(ActiveControl is TextBox))
             {
                 TimRefreshPos.Enabled = true;
             }
