@@ -22,7 +22,7 @@ namespace pop_up_killer
         public static extern int GetWindowText(int hWnd, StringBuilder lpString, int nMaxCount);
 
         [DllImport("user32.dll")]
-        public static extern int GetClassName(int hWnd, StringBuilder lpString, int nMaxCont);
+        public static extern int GetClassName(int hWnd, StringBuilder lpString, int nMaxCount);
 
         public struct POINTAPI
         {
